@@ -35,6 +35,12 @@ namespace AgencyAutomation
         {
         }
 
+        [TestInitialize]
+        public void MyTestInitialize()
+        {
+            Initialize();
+        }
+
         [TestCleanup]
         public void MyTestCleanup()
         {

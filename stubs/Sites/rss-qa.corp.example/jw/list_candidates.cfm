@@ -1,0 +1,3 @@
+<html><body>
+<a href="logout2.cfm">Log Off RSS</a>
+</body></html>
