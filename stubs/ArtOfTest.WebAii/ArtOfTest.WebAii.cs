@@ -171,8 +171,9 @@ namespace ArtOfTest.WebAii.Core
                 }
                 else if (name == "tagIndex")
                 {
-                    tag = value.Split(':')[0];
-                    index = int.Parse(value.Split(':')[1]);
+                    string[] tagAndIndex = value.Split(':');
+                    tag = tagAndIndex[0];
+                    index = int.Parse(tagAndIndex[1]);
                 }
                 else
                 {
