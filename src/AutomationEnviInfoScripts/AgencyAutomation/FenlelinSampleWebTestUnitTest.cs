@@ -10,7 +10,7 @@ namespace AgencyAutomation
     public class FenlelinSampleWebTestUnitTest : BaseTest
     {
         private Pages _pages;
-        private TestContext testContextInstance = null;
+        private TestContext testContextInstance;
 
         public TestContext TestContext
         {
